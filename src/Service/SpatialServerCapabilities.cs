@@ -1,0 +1,201 @@
+using pb.locationIntelligence.Client;
+using DriveTimeApi.CapabilitiesModel;
+using RestSharp;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Runtime.CompilerServices;
+
+namespace DriveTimeApi.Service
+{
+    /// <summary>
+    /// Spatial server API.
+    /// </summary>
+    public class SpatialServerCapabilities
+    {
+        /// <summary>
+        /// Initializes a new instance of the SpatialServerCapabilities
+        /// API client already configured for use. This proxy instance is not shared 
+        /// between threads; use only a single thread for a single instance.
+        /// </summary>
+        public SpatialServerCapabilities()
+        {
+            // The configuration and the client point to each other. The back-reference is set
+            // after the ExceptionFactory is copied.
+            Configuration = new Configuration(new ApiClient());
+            ExceptionFactory = Configuration.DefaultExceptionFactory;
+            Configuration.ApiClient.Configuration = Configuration;
+        }
+
+        /// <summary>
+        /// Get the Configuration object.
+        /// The Configuration object of the API client in use.
+        /// </summary>
+        public Configuration Configuration { get; }
+
+        /// <summary>
+        /// Factory method that takes method name, HTTP response, binary data,
+        /// and returns an Exception (or null for no exception).
+        /// </summary>
+        public ExceptionFactory ExceptionFactory { get; }
+        /// <summary>
+        /// Placeholder 0 is host or host:port, and placeholder 1 is a database or dataset name.
+        /// These URLs are always plain http.
+        /// </summary>
+        private const string CapabilitiesUrl = "http://{0}/rest/Spatial/erm/v1/capabilities.json";
+        private const string DescribeDatabasesUrl = "http://{0}/rest/Spatial/erm/v1/databases/{1}.json";
+        private const string DescribeDatabasetsUrl = "http://{0}/rest/Spatial/erm/v1/datasets/{1}.json";
+
+        /// <summary>
+        /// Gets capabilities.
+        /// </summary>
+        /// <param name="serverAddress">The spatial server address.</param>
+        /// <param name="port">The port of the spatial server.</param>
+        /// <returns>Capabilities.</returns>
+        public ApiResponse<Capabilities> GetCapabilities(string serverAddress, string port = null)
+        {
+            if (serverAddress == null)
+            {
+                throw new ArgumentNullException(nameof(serverAddress));
+            }
+
+            // A port is added only when the address has no colon, so "host:8080" stays as it is.
+            if (!string.IsNullOrWhiteSpace(port) && !serverAddress.Contains(":"))
+            {
+                serverAddress = $"{serverAddress}:{port}";
+            }
+
+            var result = CallApi(new Uri(string.Format(CapabilitiesUrl, serverAddress)));
+            int statusCode = (int)result.StatusCode;
+            Capabilities responseData;
+            try
+            {
+                // Any failure while reading the body, including the nested describe calls, sets
+                // the data to null but still returns the status code and headers.
+                responseData = (Capabilities)Configuration.ApiClient.Deserialize(result, typeof(Capabilities));
+
+                if (responseData?.Databases != null)
+                {
+                    for(int i = 0; i < responseData.Databases.Count; i++)
+                    {
+                        // Each database entry is read as a name through ToString and replaced with
+                        // its full description. If the lookup returns null, the name entry stays.
+                        var db = DescribeDatabase(serverAddress, responseData.Databases[i].ToString());
+                        if(db != null)
+                        {
+                            responseData.Databases[i] = db;
+                        }
+                    }
+                }
+            }
+            catch
+            {
+                responseData = null;
+            }
+
+            return new ApiResponse<Capabilities>(
+                statusCode,
+                result.Headers.ToDictionary(x1 => x1.Name, x1 => x1.Value.ToString()),
+                responseData);
+        }
+
+        private Database DescribeDatabase(string serverAddress, string db)
+        {
+            var result = CallApi(new Uri(string.Format(DescribeDatabasesUrl, serverAddress, db)));
+            Database responseData;
+            try
+            {
+                // Only the first database in the reply is used.
+                responseData = ((DataBaseRoot)Configuration.ApiClient.Deserialize(result, typeof(DataBaseRoot)))?.Databases?.FirstOrDefault();
+
+                if (responseData?.DataSets != null)
+                {
+                    for (int i = 0; i < responseData.DataSets.Count; i++)
+                    {
+                        // Datasets are replaced one by one in the same way. Every dataset costs
+                        // one more HTTP request.
+                        var ds = DescribeDatasets(serverAddress, responseData.DataSets[i].ToString());
+                        if (ds != null)
+                        {
+                            responseData.DataSets[i] = ds;
+                        }
+                    }
+                }
+            }
+            catch
+            {
+                responseData = null;
+            }
+            return responseData;
+        }
+
+        private DataSet DescribeDatasets(string serverAddress, string ds)
+        {
+            var result = CallApi(new Uri(string.Format(DescribeDatabasetsUrl, serverAddress, ds)));
+            try
+            {
+                return ((DataSetRoot)Configuration.ApiClient.Deserialize(result, typeof(DataSetRoot)))?.DataSets?.FirstOrDefault();
+            }
+            catch
+            {
+                return null;
+            }
+        }
+
+        private IRestResponse CallApi(Uri url)
+        {
+            // CallApi changes the shared RestClient's BaseUrl, so one instance must not run calls
+            // on more than one thread at a time.
+            Configuration.ApiClient.RestClient.BaseUrl = url;
+            var path = "";
+            var queryParams = new Dictionary<String, String>();
+            var headerParams = new Dictionary<String, String>();
+            // The default headers and Accept go into the argument the client takes as form
+            // parameters, so request headers depend on the client's parameter order.
+            var formParams = new Dictionary<String, String>(Configuration.DefaultHeader);
+            var pathParams = new Dictionary<String, String>();
+            var fileParams = new Dictionary<String, FileParameter>();
+
+            String[] contentTypes = { "application/json" };
+            String contentType = Configuration.ApiClient.SelectHeaderContentType(contentTypes);
+
+            // to determine the Accept header
+            String[] accepts = {
+                "application/json"
+            };
+            String accept = Configuration.ApiClient.SelectHeaderAccept(accepts);
+            if (accept != null)
+                formParams.Add("Accept", accept);
+
+            queryParams.Add("format", "json");
+            // authentication (basic) required
+            if (!String.IsNullOrEmpty(this.Configuration.Username) && !String.IsNullOrEmpty(this.Configuration.Password))
+            {
+                // Basic login is added only when both user name and password are set. Otherwise
+                // the request is sent with no login.
+                formParams["Authorization"] = "Basic " + ApiClient.Base64Encode(this.Configuration.Username + ":" + this.Configuration.Password);
+            }
+
+            IRestResponse response = (IRestResponse)Configuration.ApiClient.CallApi(
+                path,
+                Method.GET,
+                headerParams,
+                null,
+                formParams,
+                pathParams,
+                fileParams,
+                queryParams,
+                contentType);
+
+            // The same operation name is reported for every URL, including database and dataset
+            // lookups. The error thrown here is caught and turned into null by the callers above.
+            Exception exception = ExceptionFactory?.Invoke("GetCapabilities", response);
+            if (exception != null)
+            {
+                throw exception;
+            }
+
+            return response;
+        }
+    }
+}
