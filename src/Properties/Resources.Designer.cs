@@ -204,7 +204,7 @@ namespace DriveTimeApi.Properties
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to .
+        ///   Looks up a localized string similar to Neither a driving nor a walking database is given, so the service cannot be created..
         /// </summary>
         internal static string Init_Service_Error_Exception_String {
             get {
