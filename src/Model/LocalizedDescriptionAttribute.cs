@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Reflection;
 using System.Resources;
 using System.Text;
 
@@ -20,12 +21,13 @@ namespace DriveTimeApi.Model
             _resourceKeyDescription = resourceKeyDesc;
             _resourceKeyToolTip = resourceKeyToolTip;
 
-            // The project resources are the fallback. A resourceType without a static
-            // ResourceManager property returning a ResourceManager is ignored without error.
+            // The project resources are the fallback. A resourceType without a static (public or
+            // internal) ResourceManager property returning a ResourceManager is ignored without
+            // error.
             _resourceManager = Properties.Resources.ResourceManager;
             if (resourceType != null)
             {
-                var property = resourceType.GetProperty("ResourceManager");
+                var property = resourceType.GetProperty("ResourceManager", BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
                 if (property != null)
                 {
                     var temp = property.GetValue(null, null) as ResourceManager;

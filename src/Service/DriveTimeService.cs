@@ -373,14 +373,12 @@ namespace DriveTimeApi.Service
                 }
                 catch (ApiException e)
                 {
-                    // The error is found by text in the message. The flag flips, so an expired
-                    // token gets exactly one retry with a new token; if the error comes again,
-                    // refreshToken goes back to false, the loop exits and the partial result is
-                    // returned.
-                    if (e.Message.Contains(AccessTokenExpiredErrorCode))
+                    // The error is found by text in the message. An expired token gets exactly one
+                    // retry with a new token; if the error comes again, it reaches the caller.
+                    if (e.Message.Contains(AccessTokenExpiredErrorCode) && !refreshToken)
                     {
                         // Get a new access token
-                        refreshToken = !refreshToken;
+                        refreshToken = true;
                     }
                     else if (e.Message.Contains(OutOfCreditsErrorCode))
                     {

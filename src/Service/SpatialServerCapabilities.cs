@@ -40,7 +40,7 @@ namespace DriveTimeApi.Service
         public ExceptionFactory ExceptionFactory { get; }
         /// <summary>
         /// Placeholder 0 is host or host:port, and placeholder 1 is a database or dataset name.
-        /// These URLs are always plain http.
+        /// These URLs are plain http; CallApi sends a request that carries a basic login over https.
         /// </summary>
         private const string CapabilitiesUrl = "http://{0}/rest/Spatial/erm/v1/capabilities.json";
         private const string DescribeDatabasesUrl = "http://{0}/rest/Spatial/erm/v1/databases/{1}.json";
@@ -70,8 +70,8 @@ namespace DriveTimeApi.Service
             Capabilities responseData;
             try
             {
-                // Any failure while reading the body, including the nested describe calls, sets
-                // the data to null but still returns the status code and headers.
+                // Any failure while reading the body sets the data to null but still returns the
+                // status code and headers. A failed describe call only keeps that name entry.
                 responseData = (Capabilities)Configuration.ApiClient.Deserialize(result, typeof(Capabilities));
 
                 if (responseData?.Databases != null)
@@ -101,10 +101,10 @@ namespace DriveTimeApi.Service
 
         private Database DescribeDatabase(string serverAddress, string db)
         {
-            var result = CallApi(new Uri(string.Format(DescribeDatabasesUrl, serverAddress, db)));
             Database responseData;
             try
             {
+                var result = CallApi(new Uri(string.Format(DescribeDatabasesUrl, serverAddress, db)));
                 // Only the first database in the reply is used.
                 responseData = ((DataBaseRoot)Configuration.ApiClient.Deserialize(result, typeof(DataBaseRoot)))?.Databases?.FirstOrDefault();
 
@@ -131,9 +131,9 @@ namespace DriveTimeApi.Service
 
         private DataSet DescribeDatasets(string serverAddress, string ds)
         {
-            var result = CallApi(new Uri(string.Format(DescribeDatabasetsUrl, serverAddress, ds)));
             try
             {
+                var result = CallApi(new Uri(string.Format(DescribeDatabasetsUrl, serverAddress, ds)));
                 return ((DataSetRoot)Configuration.ApiClient.Deserialize(result, typeof(DataSetRoot)))?.DataSets?.FirstOrDefault();
             }
             catch
@@ -146,7 +146,9 @@ namespace DriveTimeApi.Service
         {
             // CallApi changes the shared RestClient's BaseUrl, so one instance must not run calls
             // on more than one thread at a time.
-            Configuration.ApiClient.RestClient.BaseUrl = url;
+            // A basic login is never sent over plain http: a request that carries one goes over https.
+            var login = !String.IsNullOrEmpty(this.Configuration.Username) && !String.IsNullOrEmpty(this.Configuration.Password);
+            Configuration.ApiClient.RestClient.BaseUrl = login ? new UriBuilder(url) { Scheme = Uri.UriSchemeHttps, Port = url.IsDefaultPort ? -1 : url.Port }.Uri : url;
             var path = "";
             var queryParams = new Dictionary<String, String>();
             var headerParams = new Dictionary<String, String>();
@@ -169,7 +171,7 @@ namespace DriveTimeApi.Service
 
             queryParams.Add("format", "json");
             // authentication (basic) required
-            if (!String.IsNullOrEmpty(this.Configuration.Username) && !String.IsNullOrEmpty(this.Configuration.Password))
+            if (login)
             {
                 // Basic login is added only when both user name and password are set. Otherwise
                 // the request is sent with no login.
@@ -188,7 +190,8 @@ namespace DriveTimeApi.Service
                 contentType);
 
             // The same operation name is reported for every URL, including database and dataset
-            // lookups. The error thrown here is caught and turned into null by the callers above.
+            // lookups. The describe helpers catch the error thrown here and return null; a failed
+            // capabilities request reaches the caller.
             Exception exception = ExceptionFactory?.Invoke("GetCapabilities", response);
             if (exception != null)
             {

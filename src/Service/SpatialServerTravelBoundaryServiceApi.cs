@@ -74,7 +74,7 @@ namespace DriveTimeApi.Service
         /// </summary>
         /// <returns>The base path</returns>
         public string GetBasePath() {
-            return this.BasePath;
+            return string.Format(this.BasePath, this.Database);
         }
         /// <summary>
         /// returns a travel boundary from a point supplied or address given of polylines of equal distance.

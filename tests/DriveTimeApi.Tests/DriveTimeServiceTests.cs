@@ -158,7 +158,7 @@ namespace DriveTimeApi.Tests
         }
 
         [Fact]
-        public void AnExpiredTokenIsRenewedOnceAndASecondExpiryEndsTheLoop()
+        public void AnExpiredTokenIsRenewedOnceAndASecondExpiryReachesTheCaller()
         {
             var expired = "{\"errors\":[{\"errorCode\":\"PB-APIM-ERR-1003\"}]}";
             using (var server = new RecordingServer().Answer(401, expired).Answer(200, RecordingServer.Boundary(3))
@@ -172,7 +172,7 @@ namespace DriveTimeApi.Tests
                 });
 
                 Assert.Equal(3, service.GetTravelBoundary(Param<DriveTimeByDistanceApiParam>(3), Point).Single()._Cost);
-                Assert.Empty(service.GetTravelBoundary(Param<DriveTimeByDistanceApiParam>(3), Point));
+                Assert.Contains("PB-APIM-ERR-1003", Assert.Throws<ApiException>(() => service.GetTravelBoundary(Param<DriveTimeByDistanceApiParam>(3), Point)).Message);
 
                 Assert.Equal(new[] { false, true, false, true }, asked);
                 Assert.Equal(new[] { "Bearer old", "Bearer new", "Bearer old", "Bearer new" }, server.Requests.Select(r => r.Authorization));

@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Resources;
 using DriveTimeApi.Model;
 using DriveTimeApi.Service;
 using Xunit;
@@ -16,6 +17,7 @@ namespace DriveTimeApi.Tests
             Assert.Equal("Speed unit MetersPerMinute", speed.ToolTip);
             Assert.Equal("Spatial Server", ServiceType.SpatialServer.GetAttribute<LocalizedDescriptionAttribute>().Description);
             Assert.Null(TimeUnit.Hour.GetAttribute<LocalizedDescriptionAttribute>().ToolTip);
+            Assert.Equal("other DistanceUnit_Mile_Text", new LocalizedDescriptionAttribute("DistanceUnit_Mile_Text", null, typeof(OtherResources)).Description);
         }
 
         [Fact]
@@ -33,6 +35,16 @@ namespace DriveTimeApi.Tests
             var chunks = Enumerable.Range(1, 7).ChunkBy(3).Select(c => c.ToArray()).ToArray();
 
             Assert.Equal(new[] { new[] { 1, 2, 3 }, new[] { 4, 5, 6 }, new[] { 7 } }, chunks);
+        }
+
+        private static class OtherResources
+        {
+            internal static ResourceManager ResourceManager { get; } = new OtherResourceManager();
+        }
+
+        private sealed class OtherResourceManager : ResourceManager
+        {
+            public override string GetString(string name) => "other " + name;
         }
     }
 }

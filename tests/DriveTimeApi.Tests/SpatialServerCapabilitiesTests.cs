@@ -1,4 +1,5 @@
 using System.Linq;
+using pb.locationIntelligence.Client;
 using DriveTimeApi.CapabilitiesModel;
 using DriveTimeApi.Service;
 using Xunit;
@@ -29,15 +30,31 @@ namespace DriveTimeApi.Tests
         }
 
         [Fact]
-        public void AFailedDatabaseDescriptionGivesNoDataButKeepsTheStatus()
+        public void AFailedDescriptionKeepsOnlyThatName()
         {
-            using (var server = new RecordingServer().Answer(200, Capabilities).Answer(500, "down"))
+            using (var server = new RecordingServer().Answer(200, "{\"databases\":[\"roads\",\"paths\"]}")
+                .Answer(200, "{\"databases\":[{\"name\":\"roads\",\"dataSets\":[\"streets\"]}]}").Answer(500, "down").Answer(500, "down"))
             {
                 var response = new SpatialServerCapabilities().GetCapabilities($"127.0.0.1:{server.Port}", "1");
 
-                Assert.Null(response.Data);
                 Assert.Equal(200, response.StatusCode);
-                Assert.Equal(2, server.Requests.Count);
+                Assert.Equal("streets", Assert.IsType<Database>(response.Data.Databases[0]).DataSets.Single().ToString());
+                Assert.Equal("paths", response.Data.Databases[1].ToString());
+                Assert.Equal(4, server.Requests.Count);
+            }
+        }
+
+        [Fact]
+        public void ALoginIsNotSentOverPlainHttp()
+        {
+            using (var server = new RecordingServer().Answer(200, Capabilities))
+            {
+                var capabilities = new SpatialServerCapabilities();
+                capabilities.Configuration.Username = "ann";
+                capabilities.Configuration.Password = "secret";
+
+                Assert.Throws<ApiException>(() => capabilities.GetCapabilities("127.0.0.1", server.Port.ToString()));
+                Assert.DoesNotContain(server.Requests, r => r.Authorization != null);
             }
         }
     }
