@@ -44,7 +44,7 @@ namespace DriveTimeApi.Service
         /// </summary>
         private const string CapabilitiesUrl = "http://{0}/rest/Spatial/erm/v1/capabilities.json";
         private const string DescribeDatabasesUrl = "http://{0}/rest/Spatial/erm/v1/databases/{1}.json";
-        private const string DescribeDatabasetsUrl = "http://{0}/rest/Spatial/erm/v1/datasets/{1}.json";
+        private const string DescribeDatasetsUrl = "http://{0}/rest/Spatial/erm/v1/datasets/{1}.json";
 
         /// <summary>
         /// Gets capabilities.
@@ -133,7 +133,7 @@ namespace DriveTimeApi.Service
         {
             try
             {
-                var result = CallApi(new Uri(string.Format(DescribeDatabasetsUrl, serverAddress, ds)));
+                var result = CallApi(new Uri(string.Format(DescribeDatasetsUrl, serverAddress, ds)));
                 return ((DataSetRoot)Configuration.ApiClient.Deserialize(result, typeof(DataSetRoot)))?.DataSets?.FirstOrDefault();
             }
             catch
@@ -150,12 +150,12 @@ namespace DriveTimeApi.Service
             var login = !String.IsNullOrEmpty(this.Configuration.Username) && !String.IsNullOrEmpty(this.Configuration.Password);
             Configuration.ApiClient.RestClient.BaseUrl = login ? new UriBuilder(url) { Scheme = Uri.UriSchemeHttps, Port = url.IsDefaultPort ? -1 : url.Port }.Uri : url;
             var path = "";
-            var queryParams = new Dictionary<String, String>();
-            var headerParams = new Dictionary<String, String>();
-            // The default headers and Accept go into the argument the client takes as form
-            // parameters, so request headers depend on the client's parameter order.
-            var formParams = new Dictionary<String, String>(Configuration.DefaultHeader);
             var pathParams = new Dictionary<String, String>();
+            var queryParams = new Dictionary<String, String>();
+            // A copy of DefaultHeader, so the Accept and Authorization entries added below stay
+            // local to this call.
+            var headerParams = new Dictionary<String, String>(Configuration.DefaultHeader);
+            var formParams = new Dictionary<String, String>();
             var fileParams = new Dictionary<String, FileParameter>();
 
             String[] contentTypes = { "application/json" };
@@ -167,26 +167,26 @@ namespace DriveTimeApi.Service
             };
             String accept = Configuration.ApiClient.SelectHeaderAccept(accepts);
             if (accept != null)
-                formParams.Add("Accept", accept);
+                headerParams.Add("Accept", accept);
 
-            queryParams.Add("format", "json");
+            pathParams.Add("format", "json");
             // authentication (basic) required
             if (login)
             {
                 // Basic login is added only when both user name and password are set. Otherwise
                 // the request is sent with no login.
-                formParams["Authorization"] = "Basic " + ApiClient.Base64Encode(this.Configuration.Username + ":" + this.Configuration.Password);
+                headerParams["Authorization"] = "Basic " + ApiClient.Base64Encode(this.Configuration.Username + ":" + this.Configuration.Password);
             }
 
             IRestResponse response = (IRestResponse)Configuration.ApiClient.CallApi(
                 path,
                 Method.GET,
-                headerParams,
-                null,
-                formParams,
-                pathParams,
-                fileParams,
                 queryParams,
+                null,
+                headerParams,
+                formParams,
+                fileParams,
+                pathParams,
                 contentType);
 
             // The same operation name is reported for every URL, including database and dataset
