@@ -94,7 +94,7 @@ namespace DriveTimeApi.Service
         /// <param name="returnIslands">Determine whether to return polygon islands. Default is false (optional, default to false)</param>
         /// <param name="simplificationFactor">The simplification is applied to each output polygon that is generated. Default is 0 (optional, default to 0)</param>
         /// <param name="bandingStyle">The way to create the polygon banding, there is 3 styles - Donut, Stand-alone and Cumulative. Dougnut is default (optional, default to Donut)</param>
-        /// <param name="historicTrafficTimeBucket">Historic traffic time bucket period است. Default Value is None. [Allowed values: None, AMPeak, PmPeak, OffPeak, Night] (optional, default to None)</param>
+        /// <param name="historicTrafficTimeBucket">Historic traffic time bucket period. Default Value is None. [Allowed values: None, AMPeak, PmPeak, OffPeak, Night] (optional, default to None)</param>
         /// <returns>TravelBoundaries</returns>
         public TravelBoundaries GetTravelBoundaryByDistance(string costs, string point = null, string address = null, string costUnit = null, string db = null, string country = null, string maxOffroadDistance = null, string maxOffroadDistanceUnit = null, string destinationSrs = null, string majorRoads = null, string returnHoles = null, string returnIslands = null, string simplificationFactor = null, string bandingStyle = null, string historicTrafficTimeBucket = null)
         {
@@ -123,7 +123,7 @@ namespace DriveTimeApi.Service
         /// <param name="returnIslands">Determine whether to return polygon islands. Default is false (optional, default to false)</param>
         /// <param name="simplificationFactor">The simplification is applied to each output polygon that is generated. Default is 0 (optional, default to 0)</param>
         /// <param name="bandingStyle">The way to create the polygon banding, there is 3 styles - Donut, Stand-alone and Cumulative. Dougnut is default (optional, default to Donut)</param>
-        /// <param name="historicTrafficTimeBucket">Historic traffic time bucket period است. Default Value is None. [Allowed values: None, AMPeak, PmPeak, OffPeak, Night] (optional, default to None)</param>
+        /// <param name="historicTrafficTimeBucket">Historic traffic time bucket period. Default Value is None. [Allowed values: None, AMPeak, PmPeak, OffPeak, Night] (optional, default to None)</param>
         /// <returns>ApiResponse of TravelBoundaries</returns>
         public ApiResponse<TravelBoundaries> GetTravelBoundaryByDistanceWithHttpInfo(string costs, string point = null, string address = null, string costUnit = null, string db = null, string country = null, string maxOffroadDistance = null, string maxOffroadDistanceUnit = null, string destinationSrs = null, string majorRoads = null, string returnHoles = null, string returnIslands = null, string simplificationFactor = null, string bandingStyle = null, string historicTrafficTimeBucket = null)
         {
@@ -150,7 +150,7 @@ namespace DriveTimeApi.Service
         /// <param name="returnIslands">Determine whether to return polygon islands. Default is false (optional, default to false)</param>
         /// <param name="simplificationFactor">The simplification is applied to each output polygon that is generated. Default is 0 (optional, default to 0)</param>
         /// <param name="bandingStyle">The way to create the polygon banding, there is 3 styles - Donut, Stand-alone and Cumulative. Dougnut is default (optional, default to Donut)</param>
-        /// <param name="historicTrafficTimeBucket">Historic traffic time bucket period است. Default Value is None. [Allowed values: None, AMPeak, PmPeak, OffPeak, Night] (optional, default to None)</param>
+        /// <param name="historicTrafficTimeBucket">Historic traffic time bucket period. Default Value is None. [Allowed values: None, AMPeak, PmPeak, OffPeak, Night] (optional, default to None)</param>
         /// <param name="defaultAmbientSpeed">Used to specify the default speed in case the street does not have speed limits. (optional, default to 0)</param>
         /// <param name="ambientSpeedUnit">Used in case defaultAmbientSpeed is supplied. Used to specify speed as Mile or KM.  Valid values are Mile and KM. (optional, default to Mile)</param>
         /// <returns>ApiResponse of TravelBoundaries</returns>
@@ -282,7 +282,7 @@ namespace DriveTimeApi.Service
             // Header names become dictionary keys, so ToDictionary throws ArgumentException if the
             // response repeats a header name. Values are stored through ToString.
             return new ApiResponse<TravelBoundaries>(localVarStatusCode,
-                localVarResponse.Headers.ToDictionary(x => x.Name, x => ((object)x.Value).ToString()),
+                localVarResponse.Headers.ToDictionary(x => x.Name, x => x.Value.ToString()),
                 (TravelBoundaries)Configuration.ApiClient.Deserialize(localVarResponse, typeof(TravelBoundaries)));
 
         }
@@ -305,7 +305,7 @@ namespace DriveTimeApi.Service
         /// <param name="returnIslands">Determine whether to return polygon islands. Default is false (optional, default to false)</param>
         /// <param name="simplificationFactor">The simplification is applied to each output polygon that is generated. Default is 0 (optional, default to 0)</param>
         /// <param name="bandingStyle">The way to create the polygon banding, there is 3 styles - Donut, Stand-alone and Cumulative. Dougnut is default (optional, default to Donut)</param>
-        /// <param name="historicTrafficTimeBucket">Historic traffic time bucket period است. Default Value is None. [Allowed values: None, AMPeak, PmPeak, OffPeak, Night] (optional, default to None)</param>
+        /// <param name="historicTrafficTimeBucket">Historic traffic time bucket period. Default Value is None. [Allowed values: None, AMPeak, PmPeak, OffPeak, Night] (optional, default to None)</param>
         /// <returns>TravelBoundaries</returns>
         public TravelBoundaries GetTravelBoundaryByTime(string costs, string point = null, string address = null, string costUnit = null, string db = null, string country = null, string maxOffroadDistance = null, string maxOffroadDistanceUnit = null, string destinationSrs = null, string majorRoads = null, string returnHoles = null, string returnIslands = null, string simplificationFactor = null, string bandingStyle = null, string historicTrafficTimeBucket = null)
         {
@@ -332,7 +332,7 @@ namespace DriveTimeApi.Service
         /// <param name="returnIslands">Determine whether to return polygon islands. Default is false (optional, default to false)</param>
         /// <param name="simplificationFactor">The simplification is applied to each output polygon that is generated. Default is 0 (optional, default to 0)</param>
         /// <param name="bandingStyle">The way to create the polygon banding, there is 3 styles - Donut, Stand-alone and Cumulative. Dougnut is default (optional, default to Donut)</param>
-        /// <param name="historicTrafficTimeBucket">Historic traffic time bucket period است. Default Value is None. [Allowed values: None, AMPeak, PmPeak, OffPeak, Night] (optional, default to None)</param>
+        /// <param name="historicTrafficTimeBucket">Historic traffic time bucket period. Default Value is None. [Allowed values: None, AMPeak, PmPeak, OffPeak, Night] (optional, default to None)</param>
         /// <returns>ApiResponse of TravelBoundaries</returns>
         public ApiResponse<TravelBoundaries> GetTravelBoundaryByTimeWithHttpInfo(string costs, string point = null, string address = null, string costUnit = null, string db = null, string country = null, string maxOffroadDistance = null, string maxOffroadDistanceUnit = null, string destinationSrs = null, string majorRoads = null, string returnHoles = null, string returnIslands = null, string simplificationFactor = null, string bandingStyle = null, string historicTrafficTimeBucket = null)
         { 
@@ -358,7 +358,7 @@ namespace DriveTimeApi.Service
         /// <param name="returnIslands">Determine whether to return polygon islands. Default is false (optional, default to false)</param>
         /// <param name="simplificationFactor">The simplification is applied to each output polygon that is generated. Default is 0 (optional, default to 0)</param>
         /// <param name="bandingStyle">The way to create the polygon banding, there is 3 styles - Donut, Stand-alone and Cumulative. Dougnut is default (optional, default to Donut)</param>
-        /// <param name="historicTrafficTimeBucket">Historic traffic time bucket period است. Default Value is None. [Allowed values: None, AMPeak, PmPeak, OffPeak, Night] (optional, default to None)</param>
+        /// <param name="historicTrafficTimeBucket">Historic traffic time bucket period. Default Value is None. [Allowed values: None, AMPeak, PmPeak, OffPeak, Night] (optional, default to None)</param>
         /// <param name="defaultAmbientSpeed">Used to specify the default speed in case the street does not have speed limits. (optional, default to 0)</param>
         /// <param name="ambientSpeedUnit">Used in case defaultAmbientSpeed is supplied. Used to specify speed as Mile or KM.  Valid values are Mile and KM. (optional, default to Mile)</param>
         /// <returns>ApiResponse of TravelBoundaries</returns>
@@ -467,7 +467,7 @@ namespace DriveTimeApi.Service
                 Method.POST, localVarQueryParams, localVarPostBody, localVarHeaderParams, localVarFormParams, localVarFileParams,
                 localVarPathParams, localVarHttpContentType);
 
-            int localVarStatusCode = (int)localVarResponse.StatusCode; ;
+            int localVarStatusCode = (int)localVarResponse.StatusCode;
 
             // The operation name differs from the distance variant, so errors from the two
             // requests can be told apart.
@@ -476,7 +476,7 @@ namespace DriveTimeApi.Service
 
             // ToDictionary throws ArgumentException if the response repeats a header name.
             return new ApiResponse<TravelBoundaries>(localVarStatusCode,
-                localVarResponse.Headers.ToDictionary(x => x.Name, x => ((object)x.Value).ToString()),
+                localVarResponse.Headers.ToDictionary(x => x.Name, x => x.Value.ToString()),
                 (TravelBoundaries)Configuration.ApiClient.Deserialize(localVarResponse, typeof(TravelBoundaries)));
         }
     }
