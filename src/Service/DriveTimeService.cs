@@ -390,10 +390,6 @@ namespace DriveTimeApi.Service
                         throw;
                     }
                 }
-                catch (Exception)
-                {
-                    throw;
-                }
             } while (refreshToken);
 
             return boundaryResponse;
