@@ -30,9 +30,9 @@ namespace DriveTimeApi.Model
                 var property = resourceType.GetProperty("ResourceManager", BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
                 if (property != null)
                 {
-                    var temp = property.GetValue(null, null) as ResourceManager;
-                    if (temp != null)
-                        _resourceManager = temp;
+                    var resourceManager = property.GetValue(null, null) as ResourceManager;
+                    if (resourceManager != null)
+                        _resourceManager = resourceManager;
                 }
             }
         }
